@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DebugController : ManagerBase<DebugController>
+{
+    public void WriteDebugContent(int level, string text)
+    {
+        Debug.Log(level + ": " + text);
+    }
+}

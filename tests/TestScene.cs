@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Builds the example's scene on a new save folder holding the given files, and starts it.
+/// </summary>
+public static class TestScene
+{
+    static readonly string shippedText = Application.streamingAssetsPath;
+
+    public static string NewFolder(string setting = null, string file = null, string record = null)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        if (setting != null) { File.WriteAllText(Path.Combine(folder, "setting.json"), setting); }
+        if (file != null) { File.WriteAllText(Path.Combine(folder, "file.json"), file); }
+        if (record != null) { File.WriteAllText(Path.Combine(folder, "record.json"), record); }
+        return folder;
+    }
+
+    public static string Start(string setting = null, string file = null, string record = null, string textFolder = null)
+    {
+        string folder = NewFolder(setting, file, record);
+        StartIn(folder, textFolder);
+        return folder;
+    }
+
+    public static void StartIn(string folder, string textFolder = null)
+    {
+        EngineLoop.Reset();
+        Application.streamingAssetsPath = textFolder ?? shippedText;
+        Scene.Build(folder);
+        EngineLoop.Step();
+    }
+
+    public static void Run(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / EngineLoop.stepTime); i++)
+        {
+            EngineLoop.Step();
+        }
+    }
+}
