@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
 /// <summary>
 /// Starts the game on the save folder given as the argument, then takes the player's input from
-/// standard input, one event a line, and prints one line of what the screen shows after each.
+/// standard input, one event a line, and prints one line of what the screen shows after each:
+/// battle, retreat, click X Y (left button held at that screen point for one step), close (every
+/// open window), wait S (S seconds of game time).
 /// </summary>
 public static class Program
 {
@@ -13,12 +17,71 @@ public static class Program
         Directory.CreateDirectory(args[0]);
         Scene.Build(args[0]);
         EngineLoop.Step();
-        PrintStatus();
+        Console.WriteLine(Status());
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+            {
+                continue;
+            }
+            switch (words[0])
+            {
+                case "battle":
+                    ManagerBase<TerrainManager>.Instance.GoToBattle();
+                    break;
+                case "retreat":
+                    ManagerBase<TerrainManager>.Instance.Retreat();
+                    break;
+                case "click":
+                    Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]));
+                    Input.mouseButtons[0] = true;
+                    EngineLoop.Step();
+                    Input.mouseButtons[0] = false;
+                    break;
+                case "close":
+                    foreach (Component window in new Component[] { ManagerBase<TalkManager>.Instance, ManagerBase<TsukanManager>.Instance, ManagerBase<GuideManager>.Instance, ManagerBase<QuitWindow>.Instance, ManagerBase<MeetingWindow>.Instance })
+                    {
+                        window.transform.GetChild(0).gameObject.SetActive(false);
+                    }
+                    break;
+                case "wait":
+                    for (int i = 0; i < Math.Round(Number(words[1]) / EngineLoop.stepTime); i++)
+                    {
+                        EngineLoop.Step();
+                    }
+                    break;
+                default:
+                    Console.WriteLine("unknown input: " + line);
+                    continue;
+            }
+            Console.WriteLine(Status());
+        }
     }
 
-    private static void PrintStatus()
+    /// <summary>
+    /// Battle, raid, phase, books, music and the talk texts showing.
+    /// </summary>
+    public static string Status()
     {
         CurrentDataHub data = ManagerBase<CurrentDataHub>.Instance;
-        Console.WriteLine("battle=" + data.isBattle + " phase=" + data.nowPhase + " saved-battle=" + data.saveIsBattle + " meetings=" + string.Join(",", data.meetingList) + " autosave=" + data.autoSaveSet);
+        AudioClip music = ManagerBase<AudioManager>.Instance.GetComponent<AudioSource>().clip;
+        List<string> talks = new List<string>();
+        for (int i = 0; i < data.transform.childCount; i++)
+        {
+            talks.Add("\"" + data.transform.GetChild(i).GetComponent<TextMesh>().text + "\"");
+        }
+        Transform aya = ManagerBase<AyaReport>.Instance.transform.GetChild(0);
+        if (aya.gameObject.activeSelf)
+        {
+            talks.Add("\"" + aya.GetComponent<TextMesh>().text + "\"");
+        }
+        return "battle=" + data.isBattle + " raid=" + data.isMarisa + " phase=" + data.nowPhase + " books=" + data.totalBook + " music=" + (music ? music.name : "-") + " talk=" + (talks.Count > 0 ? string.Join(",", talks) : "-");
+    }
+
+    private static float Number(string word)
+    {
+        return float.Parse(word, CultureInfo.InvariantCulture);
     }
 }

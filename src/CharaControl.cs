@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CharaControl : MonoBehaviour
+{
+    public int modelID;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GuideClick : MonoBehaviour
+{
+    public void ResetAll()
+    {
+        gameObject.SetActive(true);
+    }
+}
