@@ -37,6 +37,21 @@ public static class TestScene
         EngineLoop.Step();
     }
 
+    /// <summary>
+    /// A text folder whose nine language files hold the given items and talk entries, with the
+    /// language's name in place of {0}.
+    /// </summary>
+    public static string TextFolder(string items, string talk)
+    {
+        string folder = NewFolder();
+        Directory.CreateDirectory(Path.Combine(folder, "Text"));
+        foreach (string language in new[] { "CN", "EN", "JP", "RU", "KR", "FR", "DE", "ES", "PT" })
+        {
+            File.WriteAllText(Path.Combine(folder, "Text", language + ".json"), "{\"system\":{},\"items\":{" + string.Format(items, language) + "},\"talk\":{" + string.Format(talk, language) + "}}");
+        }
+        return folder;
+    }
+
     public static void Run(float seconds)
     {
         for (int i = 0; i < Math.Round(seconds / EngineLoop.stepTime); i++)

@@ -19,6 +19,7 @@ namespace UnityEngine
         /// </summary>
         public static void Step()
         {
+            stepCount++;
             foreach (Behaviour behaviour in ActiveBehaviours())
             {
                 StartOnce(behaviour);
@@ -43,7 +44,6 @@ namespace UnityEngine
                     }
                 }
             }
-            stepCount++;
         }
 
         /// <summary>
@@ -62,7 +62,8 @@ namespace UnityEngine
         {
             if (routine.MoveNext())
             {
-                // A coroutine started during step n resumes in the step where its wait is over.
+                // Resumes in the step where its wait is over: n steps after the one it was started in, or after n
+                // more steps when started between steps.
                 WaitForSeconds wait = routine.Current as WaitForSeconds;
                 int steps = wait == null ? 1 : (int)Math.Ceiling(wait.seconds / stepTime - 0.001f);
                 behaviour.coroutines.Add(new KeyValuePair<IEnumerator, int>(routine, stepCount + steps));
