@@ -38,7 +38,7 @@ namespace UnityEngine
             {
                 foreach (KeyValuePair<IEnumerator, int> routine in behaviour.coroutines.ToArray())
                 {
-                    if (routine.Value <= stepCount && behaviour.gameObject.activeInHierarchy && behaviour.coroutines.Remove(routine))
+                    if (routine.Value <= stepCount && behaviour.coroutines.Remove(routine))
                     {
                         Resume(behaviour, routine.Key);
                     }
@@ -86,6 +86,21 @@ namespace UnityEngine
                 {
                     Wake(child.gameObject);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Stops the coroutines of an object made inactive, and of its children.
+        /// </summary>
+        internal static void Stop(GameObject go)
+        {
+            foreach (Behaviour behaviour in go.components.OfType<Behaviour>())
+            {
+                behaviour.coroutines.Clear();
+            }
+            foreach (Transform child in go.transform.children)
+            {
+                Stop(child.gameObject);
             }
         }
 

@@ -60,6 +60,10 @@ namespace UnityEngine
             {
                 EngineLoop.Wake(this);
             }
+            else
+            {
+                EngineLoop.Stop(this);
+            }
         }
 
         internal void MarkDestroyed()
