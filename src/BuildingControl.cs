@@ -8,9 +8,10 @@ public class BuildingControl : MonoBehaviour
 {
     public void Unlock()
     {
-        if (!ManagerBase<CurrentDataHub>.Instance.CheckCharaUnlock(transform.GetSiblingIndex()))
+        int charaID = transform.GetSiblingIndex();
+        if (!ManagerBase<CurrentDataHub>.Instance.CheckCharaUnlock(charaID))
         {
-            ManagerBase<CurrentDataHub>.Instance.unlockList.Add(transform.GetSiblingIndex());
+            ManagerBase<CurrentDataHub>.Instance.unlockList.Add(charaID);
         }
         transform.GetChild(0).gameObject.SetActive(true);
     }

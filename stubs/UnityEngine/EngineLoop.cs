@@ -62,8 +62,8 @@ namespace UnityEngine
         {
             if (routine.MoveNext())
             {
-                // Resumes in the step where its wait is over: n steps after the one it was started in, or after n
-                // more steps when started between steps.
+                // Resumes in the step where its wait is over: n steps after the one it was started
+                // in, or after n more steps when started between steps.
                 WaitForSeconds wait = routine.Current as WaitForSeconds;
                 int steps = wait == null ? 1 : (int)Math.Ceiling(wait.seconds / stepTime - 0.001f);
                 behaviour.coroutines.Add(new KeyValuePair<IEnumerator, int>(routine, stepCount + steps));
