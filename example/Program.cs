@@ -17,7 +17,7 @@ public static class Program
         Directory.CreateDirectory(args[0]);
         Scene.Build(args[0]);
         EngineLoop.Step();
-        Console.WriteLine(Status());
+        Console.WriteLine(Loaded() + " " + Status());
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -61,12 +61,23 @@ public static class Program
     }
 
     /// <summary>
-    /// Battle, raid, phase, books, music and the talk texts showing.
+    /// What the start loaded from the save folder: language, autosave interval, the save's battle
+    /// flag and the meetings held.
+    /// </summary>
+    public static string Loaded()
+    {
+        CurrentDataHub data = ManagerBase<CurrentDataHub>.Instance;
+        return "language=" + ManagerBase<GameManager>.Instance.settingDic[0] + " autosave=" + data.autoSaveSet + " saveBattle=" + data.saveIsBattle + " meetings=" + (data.meetingList.Count > 0 ? string.Join(",", data.meetingList) : "-");
+    }
+
+    /// <summary>
+    /// Battle, raid, phase, books, music, the dash and click areas and the talk texts showing.
     /// </summary>
     public static string Status()
     {
         CurrentDataHub data = ManagerBase<CurrentDataHub>.Instance;
         AudioClip music = ManagerBase<AudioManager>.Instance.GetComponent<AudioSource>().clip;
+        ResourcesHub hub = ManagerBase<ResourcesHub>.Instance;
         List<string> talks = new List<string>();
         for (int i = 0; i < data.transform.childCount; i++)
         {
@@ -77,7 +88,16 @@ public static class Program
         {
             talks.Add("\"" + aya.GetComponent<TextMesh>().text + "\"");
         }
-        return "battle=" + data.isBattle + " raid=" + data.isMarisa + " phase=" + data.nowPhase + " books=" + data.totalBook + " music=" + (music ? music.name : "-") + " talk=" + (talks.Count > 0 ? string.Join(",", talks) : "-");
+        return "battle=" + data.isBattle + " raid=" + data.isMarisa + " phase=" + data.nowPhase + " books=" + data.totalBook + " music=" + (music ? music.name : "-") + " dash=" + Showing(hub.prefabs_dashArea) + " click=" + Showing(hub.prefabs_clickArea) + " talk=" + (talks.Count > 0 ? string.Join(",", talks) : "-");
+    }
+
+    /// <summary>
+    /// How many of the pool's instances of the prefab are active.
+    /// </summary>
+    private static int Showing(GameObject prefab)
+    {
+        List<GameObject> pooled;
+        return ManagerBase<ObjectPoolManager>.Instance.poolDic.TryGetValue(prefab, out pooled) ? pooled.FindAll(obj => obj.activeSelf).Count : 0;
     }
 
     private static float Number(string word)
