@@ -47,10 +47,7 @@ public static class Program
                     }
                     break;
                 case "wait":
-                    for (int i = 0; i < Math.Round(Number(words[1]) / EngineLoop.stepTime); i++)
-                    {
-                        EngineLoop.Step();
-                    }
+                    Wait(Number(words[1]));
                     break;
                 default:
                     Console.WriteLine("unknown input: " + line);
@@ -94,10 +91,21 @@ public static class Program
     /// <summary>
     /// How many of the pool's instances of the prefab are active.
     /// </summary>
-    private static int Showing(GameObject prefab)
+    public static int Showing(GameObject prefab)
     {
         List<GameObject> pooled;
         return ManagerBase<ObjectPoolManager>.Instance.poolDic.TryGetValue(prefab, out pooled) ? pooled.FindAll(obj => obj.activeSelf).Count : 0;
+    }
+
+    /// <summary>
+    /// Runs that many seconds of game time.
+    /// </summary>
+    public static void Wait(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / EngineLoop.stepTime); i++)
+        {
+            EngineLoop.Step();
+        }
     }
 
     private static float Number(string word)

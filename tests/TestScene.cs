@@ -51,12 +51,4 @@ public static class TestScene
         }
         return folder;
     }
-
-    public static void Run(float seconds)
-    {
-        for (int i = 0; i < Math.Round(seconds / EngineLoop.stepTime); i++)
-        {
-            EngineLoop.Step();
-        }
-    }
 }
