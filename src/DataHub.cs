@@ -190,7 +190,7 @@ public class DataHub : ManagerBase<DataHub>
 
     /// <summary>
     /// settingDic is recreated on each call, so the Add calls below cannot collide with keys from
-    /// an earlier load. Slots 0 to 19 exist only when the JSON source is non-null.
+    /// an earlier load. Slots 0 to 19 always exist, and stay 0 when the JSON source is null.
     /// </summary>
     public void LoadSettingData()
     {
@@ -213,6 +213,10 @@ public class DataHub : ManagerBase<DataHub>
         else
         {
             ManagerBase<DebugController>.Instance.WriteDebugContent(1, "'settingDataSource_JD' is Null!");
+            for (int i = 0; i < 20; i++)
+            {
+                ManagerBase<GameManager>.Instance.settingDic.Add(i, 0);
+            }
         }
         // Example: a value of 2 in setting slot 5 gives 2 * 60 * 50 = 6000. A value of 0 gives 0.
         ManagerBase<CurrentDataHub>.Instance.autoSaveSet = ManagerBase<GameManager>.Instance.settingDic[5] * 60 * 50; // 设置自动保存间隔
@@ -344,8 +348,7 @@ public class DataHub : ManagerBase<DataHub>
     }
 
     /// <summary>
-    /// Creates 200 slots, 0 to 199, but only when the JSON source is non-null. Otherwise the
-    /// dictionary stays empty and lookups into it will throw.
+    /// Creates 200 slots, 0 to 199. They stay 0 when the JSON source is null.
     /// </summary>
     public void LoadRecord()
     {
@@ -365,6 +368,10 @@ public class DataHub : ManagerBase<DataHub>
         else
         {
             ManagerBase<DebugController>.Instance.WriteDebugContent(1, "'recordDataSource_JD' is Null!");
+            for (int i = 0; i < 200; i++)
+            {
+                recordDataDic.Add(i, 0);
+            }
         }
     }
 
