@@ -422,7 +422,7 @@ public class TerrainManager : ManagerBase<TerrainManager>
 		// carry a BuildingControl are restarted.
 		for (int i = 0; i < base.transform.GetChild(4).childCount; i++)
 		{
-			if ((bool)bulding.transform.GetChild(i).GetComponent<BuildingControl>())
+			if (bulding.transform.GetChild(i).GetComponent<BuildingControl>())
 			{
 				bulding.transform.GetChild(i).GetComponent<BuildingControl>().ReStart();
 			}
@@ -459,7 +459,7 @@ public class TerrainManager : ManagerBase<TerrainManager>
 	{
 		// Each tick removes 10% of the total, rounded by FloatToInt_ByUp, from each of the six
 		// stacks. For example, 25 books gives 2.5 before rounding.
-		int num = ToolManager.FloatToInt_ByUp((float)ManagerBase<CurrentDataHub>.Instance.totalBook * 0.1f);
+		int num = ToolManager.FloatToInt_ByUp(ManagerBase<CurrentDataHub>.Instance.totalBook * 0.1f);
 		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(0, num);
 		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(1, num);
 		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(2, num);
