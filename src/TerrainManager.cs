@@ -250,12 +250,12 @@ public class TerrainManager : ManagerBase<TerrainManager>
 		ManagerBase<ResourcesHub>.Instance.CreateFX(5244, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, ManagerBase<CurrentDataHub>.Instance.GetCharaPos(32), Vector3.up);
 		// One random child of group 5 gets one effect, and every other child may get a different
 		// effect, delayed by 0–2 s.
-		int num = UnityEngine.Random.Range(0, base.transform.GetChild(0).GetChild(5).transform.childCount);
-		ManagerBase<ResourcesHub>.Instance.CreateFX(5249, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(5).GetChild(num)
+		int effectIndex = UnityEngine.Random.Range(0, base.transform.GetChild(0).GetChild(5).transform.childCount);
+		ManagerBase<ResourcesHub>.Instance.CreateFX(5249, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(5).GetChild(effectIndex)
 			.transform.position, Vector3.up);
 		for (int i = 0; i < base.transform.GetChild(0).GetChild(5).transform.childCount; i++)
 		{
-			if (i != num && ToolManager.Lottery(16))
+			if (i != effectIndex && ToolManager.Lottery(16))
 			{
 				ManagerBase<ResourcesHub>.Instance.WaitCreateFX(UnityEngine.Random.Range(0f, 2f), 5248, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(5).GetChild(i)
 					.transform.position, Vector3.up);
@@ -265,17 +265,17 @@ public class TerrainManager : ManagerBase<TerrainManager>
 			.transform.position, Vector3.up);
 		// One random child of group 6 is singled out. Its index is stored in dragonBallPos, so the
 		// effect shown there and the stored position always agree.
-		int num2 = UnityEngine.Random.Range(0, base.transform.GetChild(0).GetChild(6).transform.childCount);
+		int dragonBallIndex = UnityEngine.Random.Range(0, base.transform.GetChild(0).GetChild(6).transform.childCount);
 		for (int j = 0; j < base.transform.GetChild(0).GetChild(6).transform.childCount; j++)
 		{
-			if (j != num2)
+			if (j != dragonBallIndex)
 			{
 				ManagerBase<ResourcesHub>.Instance.CreateFX(5257, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(6).GetChild(j)
 					.transform.position, Vector3.up);
 			}
 		}
-		ManagerBase<CurrentDataHub>.Instance.dragonBallPos = num2;
-		ManagerBase<ResourcesHub>.Instance.CreateFX(5258, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(6).GetChild(num2)
+		ManagerBase<CurrentDataHub>.Instance.dragonBallPos = dragonBallIndex;
+		ManagerBase<ResourcesHub>.Instance.CreateFX(5258, base.gameObject, 0, 0, 9999f, 0f, InFollow: false, InWorld: false, base.transform.GetChild(0).GetChild(6).GetChild(dragonBallIndex)
 			.transform.position, Vector3.up);
 		if (ManagerBase<CurrentDataHub>.Instance.CheckRecord(19) > 0)
 		{
@@ -360,7 +360,7 @@ public class TerrainManager : ManagerBase<TerrainManager>
 		// Returns null when child 7 has no children, or when no acceptable doll is found within 50
 		// random retries.
 		GameObject result = null;
-		int num = 50;
+		int retries = 50;
 		if (base.transform.GetChild(7).childCount > 0)
 		{
 			int index = UnityEngine.Random.Range(0, base.transform.GetChild(7).childCount);
@@ -368,9 +368,9 @@ public class TerrainManager : ManagerBase<TerrainManager>
 				.modelID;
 			// Model 501 needs project 303 to be above zero. The retry budget caps the search at 50
 			// redraws.
-			while (((modelID == 501 && ManagerBase<CurrentDataHub>.Instance.CheckProjectLevel(303) <= 0) || !ManagerBase<DataHub>.Instance.delDollList.Contains(modelID)) && num > 0)
+			while (((modelID == 501 && ManagerBase<CurrentDataHub>.Instance.CheckProjectLevel(303) <= 0) || !ManagerBase<DataHub>.Instance.delDollList.Contains(modelID)) && retries > 0)
 			{
-				num--;
+				retries--;
 				index = UnityEngine.Random.Range(0, base.transform.GetChild(7).childCount);
 				modelID = base.transform.GetChild(7).GetChild(index).GetComponent<CharaControl>()
 					.modelID;
@@ -459,18 +459,18 @@ public class TerrainManager : ManagerBase<TerrainManager>
 	{
 		// Each tick removes 10% of the total, rounded by FloatToInt_ByUp, from each of the six
 		// stacks. For example, 25 books gives 2.5 before rounding.
-		int num = ToolManager.FloatToInt_ByUp(ManagerBase<CurrentDataHub>.Instance.totalBook * 0.1f);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(0, num);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(1, num);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(2, num);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(3, num);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(4, num);
-		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(5, num);
-		GameObject gameObject = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_BookBack);
+		int books = ToolManager.FloatToInt_ByUp(ManagerBase<CurrentDataHub>.Instance.totalBook * 0.1f);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(0, books);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(1, books);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(2, books);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(3, books);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(4, books);
+		ManagerBase<CurrentDataHub>.Instance.DelBook_Stack(5, books);
+		GameObject bookBack = ManagerBase<ObjectPoolManager>.Instance.InstantiateGameObject(ManagerBase<ResourcesHub>.Instance.prefabs_BookBack);
 		// The rotation is reset to the prefab's own rotation, because pooled objects may keep the
 		// rotation from their previous use.
-		gameObject.transform.GetComponent<BookShoot>().Shoot(10, house.transform.GetChild(0).transform.position);
-		gameObject.transform.rotation = ManagerBase<ResourcesHub>.Instance.prefabs_BookBack.transform.rotation;
+		bookBack.transform.GetComponent<BookShoot>().Shoot(10, house.transform.GetChild(0).transform.position);
+		bookBack.transform.rotation = ManagerBase<ResourcesHub>.Instance.prefabs_BookBack.transform.rotation;
 	}
 
 	public void MarisaOut()
