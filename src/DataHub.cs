@@ -200,7 +200,6 @@ public class DataHub : ManagerBase<DataHub>
             for (int i = 0; i < 20; i++)
             {
                 ManagerBase<GameManager>.Instance.settingDic.Add(i, 0);
-                ManagerBase<GameManager>.Instance.settingDic[i] = 0;
                 try
                 {
                     // An entry that is missing or not an int leaves the slot at 0 through the
@@ -327,7 +326,7 @@ public class DataHub : ManagerBase<DataHub>
             }
 
             // Key 1 holds the battle flag. Any positive value counts as true.
-            ManagerBase<CurrentDataHub>.Instance.saveIsBattle = fileDataDic[1] > 0 ? true : false;
+            ManagerBase<CurrentDataHub>.Instance.saveIsBattle = fileDataDic[1] > 0;
             // Meetings are rebuilt from keys 200 to 249 on every load. Clearing first means only
             // the IDs flagged in this file are registered afterwards.
             ManagerBase<CurrentDataHub>.Instance.ClearMeeting();
